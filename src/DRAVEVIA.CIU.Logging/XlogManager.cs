@@ -70,7 +70,7 @@ namespace DRAVEVIA.CIU.Logging
 
         public static string LoggerTest(string name)
         {
-            var logger = s_Loggers.m_Provider.GetLogger(name) as Xlogger;
+            var logger = s_Loggers.m_Provider.GetLogger(name);
 
             if (logger == null)
             {
